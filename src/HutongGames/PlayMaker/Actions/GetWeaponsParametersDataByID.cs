@@ -1,0 +1,222 @@
+using HutongGames.PlayMaker;
+using GoogleFu;
+
+namespace HutongGames.PlayMaker.Actions
+{
+	/// <summary>
+	/// One-shot action: looks up a WeaponsParameters row by its name and copies each bound column
+	/// into its variable.
+	/// </summary>
+	[ActionCategory("GoogleFu")]
+	[Tooltip("Gets the specified entry in the WeaponsParameters Database.")]
+	public class GetWeaponsParametersDataByID : FsmStateAction
+	{
+		
+		[RequiredField]
+		[UIHint(UIHint.Variable)]
+		[Tooltip("The object that contains the WeaponsParameters database.")]
+		public FsmGameObject databaseObj;
+	
+		[RequiredField]
+		[Tooltip("Row name of the entry you wish to retrieve.")]
+		[UIHint(UIHint.Variable)]
+		public FsmString rowName;
+		
+		[Tooltip("Store the _name in a string variable.")]
+		[UIHint(UIHint.Variable)]
+		public FsmString _name;
+		
+		[Tooltip("Store the _fireratemin in a float variable.")]
+		[UIHint(UIHint.Variable)]
+		public FsmFloat _fireratemin;
+		
+		[Tooltip("Store the _fireratemax in a float variable.")]
+		[UIHint(UIHint.Variable)]
+		public FsmFloat _fireratemax;
+		
+		[Tooltip("Store the _clipsizemin in a float variable.")]
+		[UIHint(UIHint.Variable)]
+		public FsmFloat _clipsizemin;
+		
+		[Tooltip("Store the _clipsizemax in a float variable.")]
+		[UIHint(UIHint.Variable)]
+		public FsmFloat _clipsizemax;
+		
+		[Tooltip("Store the _reloadingspeedmin in a float variable.")]
+		[UIHint(UIHint.Variable)]
+		public FsmFloat _reloadingspeedmin;
+		
+		[Tooltip("Store the _reloadingspeedmax in a float variable.")]
+		[UIHint(UIHint.Variable)]
+		public FsmFloat _reloadingspeedmax;
+		
+		[Tooltip("Store the _damagemin in a float variable.")]
+		[UIHint(UIHint.Variable)]
+		public FsmFloat _damagemin;
+		
+		[Tooltip("Store the _damagemax in a float variable.")]
+		[UIHint(UIHint.Variable)]
+		public FsmFloat _damagemax;
+		
+		[Tooltip("Store the _accuracymin in a float variable.")]
+		[UIHint(UIHint.Variable)]
+		public FsmFloat _accuracymin;
+		
+		[Tooltip("Store the _accuracymax in a float variable.")]
+		[UIHint(UIHint.Variable)]
+		public FsmFloat _accuracymax;
+		
+		[Tooltip("Store the _levelsmax in a int variable.")]
+		[UIHint(UIHint.Variable)]
+		public FsmInt _levelsmax;
+		
+		[Tooltip("Store the _unlocklevel in a int variable.")]
+		[UIHint(UIHint.Variable)]
+		public FsmInt _unlocklevel;
+		
+		[Tooltip("Store the _upgradecoin in a int variable.")]
+		[UIHint(UIHint.Variable)]
+		public FsmInt _upgradecoin;
+		
+		[Tooltip("Store the _unlockprice in a int variable.")]
+		[UIHint(UIHint.Variable)]
+		public FsmInt _unlockprice;
+		
+		[Tooltip("Store the _bulletprice in a int variable.")]
+		[UIHint(UIHint.Variable)]
+		public FsmInt _bulletprice;
+		
+		/// <summary>
+		/// Unbinds every variable. OnEnter skips any output that is null, so each one starts out
+		/// unbound.
+		/// </summary>
+		public override void Reset()
+		{
+			databaseObj = null;
+			rowName = null;
+			_name = null;
+			_fireratemin = null;
+			_fireratemax = null;
+			_clipsizemin = null;
+			_clipsizemax = null;
+			_reloadingspeedmin = null;
+			_reloadingspeedmax = null;
+			_damagemin = null;
+			_damagemax = null;
+			_accuracymin = null;
+			_accuracymax = null;
+			_levelsmax = null;
+			_unlocklevel = null;
+			_upgradecoin = null;
+			_unlockprice = null;
+			_bulletprice = null;
+		}
+		
+		public override void OnEnter()
+		{
+			// Get _weaponsParameters database
+
+			if (databaseObj != null && rowName != null && rowName.Value != string.Empty)
+			{
+				// Reached only when rowName is non-empty. An empty name skips the lookup and
+				// leaves every output unchanged. The object must carry a WeaponsParameters
+				// component.
+				WeaponsParameters _weaponsParameters = databaseObj.Value.GetComponent<WeaponsParameters>();
+				
+				// Get value
+				
+				WeaponsParametersRow row = _weaponsParameters.GetRow(rowName.Value);
+				
+				// Store values
+				
+				if (_name != null)
+				{
+					// Each copy runs only for a bound variable. An unbound output stays null and
+					// is never written.
+					_name.Value = row._name;
+				}
+				
+				if (_fireratemin != null)
+				{
+					// Each min and max column is copied exactly as stored. Nothing here relates
+					// the two values of a pair.
+					_fireratemin.Value = row._fireratemin;
+				}
+				
+				if (_fireratemax != null)
+				{
+					_fireratemax.Value = row._fireratemax;
+				}
+				
+				if (_clipsizemin != null)
+				{
+					_clipsizemin.Value = row._clipsizemin;
+				}
+				
+				if (_clipsizemax != null)
+				{
+					_clipsizemax.Value = row._clipsizemax;
+				}
+				
+				if (_reloadingspeedmin != null)
+				{
+					_reloadingspeedmin.Value = row._reloadingspeedmin;
+				}
+				
+				if (_reloadingspeedmax != null)
+				{
+					_reloadingspeedmax.Value = row._reloadingspeedmax;
+				}
+				
+				if (_damagemin != null)
+				{
+					_damagemin.Value = row._damagemin;
+				}
+				
+				if (_damagemax != null)
+				{
+					_damagemax.Value = row._damagemax;
+				}
+				
+				if (_accuracymin != null)
+				{
+					_accuracymin.Value = row._accuracymin;
+				}
+				
+				if (_accuracymax != null)
+				{
+					_accuracymax.Value = row._accuracymax;
+				}
+				
+				if (_levelsmax != null)
+				{
+					_levelsmax.Value = row._levelsmax;
+				}
+				
+				if (_unlocklevel != null)
+				{
+					_unlocklevel.Value = row._unlocklevel;
+				}
+				
+				if (_upgradecoin != null)
+				{
+					_upgradecoin.Value = row._upgradecoin;
+				}
+				
+				if (_unlockprice != null)
+				{
+					_unlockprice.Value = row._unlockprice;
+				}
+				
+				if (_bulletprice != null)
+				{
+					_bulletprice.Value = row._bulletprice;
+				}
+				
+			}
+			// Runs on every path, so the action ends on entry. If the guard fails, every output
+			// keeps its previous value.
+			Finish();
+		}
+	}
+}
