@@ -1,0 +1,8 @@
+// Stand-in for UnityEngine.TextureFormat.
+namespace UnityEngine
+{
+	public enum TextureFormat
+	{
+		ARGB32
+	}
+}
