@@ -1,0 +1,21 @@
+// Stand-in for PlayMaker's ActionCategoryAttribute: the category an action is listed under.
+using System;
+
+namespace HutongGames.PlayMaker
+{
+	[AttributeUsage(AttributeTargets.Class)]
+	public class ActionCategoryAttribute : Attribute
+	{
+		public string Category { get; }
+
+		public ActionCategoryAttribute(string category)
+		{
+			Category = category;
+		}
+
+		public ActionCategoryAttribute(ActionCategory category)
+		{
+			Category = category.ToString();
+		}
+	}
+}

@@ -1,0 +1,8 @@
+// Stand-in for PlayMaker's FsmInt: a variable holding an int.
+namespace HutongGames.PlayMaker
+{
+	public class FsmInt
+	{
+		public int Value;
+	}
+}

@@ -1,0 +1,8 @@
+// Stand-in for PlayMaker's FsmString: a variable holding a string, empty at first.
+namespace HutongGames.PlayMaker
+{
+	public class FsmString
+	{
+		public string Value = "";
+	}
+}

@@ -1,0 +1,15 @@
+// Stand-in for PlayMaker's TooltipAttribute: the help text of an action or field.
+using System;
+
+namespace HutongGames.PlayMaker
+{
+	public class TooltipAttribute : Attribute
+	{
+		public string Text { get; }
+
+		public TooltipAttribute(string text)
+		{
+			Text = text;
+		}
+	}
+}
