@@ -1,0 +1,6 @@
+namespace GoogleFu
+{
+	/// <summary>The GrenadeParameters sheet, filled from Resources/Data/GrenadeParameters.json in Awake.</summary>
+	public class GrenadeParameters : GoogleFuTable<GrenadeParametersRow> {
+	}
+}
