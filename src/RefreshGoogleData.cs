@@ -6,7 +6,7 @@ public class RefreshGoogleData : MonoBehaviour
     WWW www; //This variable stores our link on the internet
     public SheetData[] sheetDatas;
 
-    string webServiceUrl = "https://script.google.com/macros/s/YOUR_SCRIPT_ID/exec";
+    public string webServiceUrl = "https://script.google.com/macros/s/YOUR_SCRIPT_ID/exec";
     string spreadsheetId = "YOUR_SPREADSHEET_ID";
 
     string[] workSheetNames = new string[]
