@@ -10,9 +10,21 @@ namespace UnityEngine
 	{
 		public static readonly List<string> openedURLs = new List<string>();
 
+		static string dataPath = Path.Combine(AppContext.BaseDirectory, "PersistentData");
+
 		public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
-		public static string persistentDataPath { get; set; } = Path.Combine(AppContext.BaseDirectory, "PersistentData");
 		public static int targetFrameRate { get; set; } = 30;
+
+		// An existing folder, as Unity's always is.
+		public static string persistentDataPath
+		{
+			get
+			{
+				Directory.CreateDirectory(dataPath);
+				return dataPath;
+			}
+			set { dataPath = value; }
+		}
 
 		public static void OpenURL(string url)
 		{
