@@ -267,7 +267,7 @@ public class TouchManager : MonoBehaviour
 	void DefineClicked()
 	{
 		//Set clicked bool
-		for (int i=0;i<touchCount;i++)
+		for (int i=0;i<maxTouch;i++)
 		{
 			if(touches[i].touchPhase == MyTouchPhase.ENDED || touches[i].touchPhase == MyTouchPhase.CANCELED)
 			{

@@ -67,6 +67,8 @@ public class TouchManagerTests : SceneTest
 		touch = Mouse(false, 35f, 10f);
 		Assert.True(touch.clicked);
 		Assert.Equal(new Vector3(35f, 10f, 0f), touch.clickedPosition);
+		// The tap lasts one frame.
+		Assert.False(Mouse(false, 35f, 10f).clicked);
 	}
 
 	[Fact]
