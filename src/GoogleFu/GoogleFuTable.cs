@@ -17,8 +17,6 @@ namespace GoogleFu
 		public List<string> rowNames = new List<string>();
 
 		void Awake(){
-			Rows = new List<TRow>();
-			rowNames = new List<string>();
 			string tableName = GetType().Name;
 			TextAsset jsonFileText = Resources.Load ("Data/" + tableName) as TextAsset;
 			if (jsonFileText == null) {
