@@ -7,7 +7,7 @@ using System.IO;
 using System.Reflection;
 using UnityEngine;
 
-class Program
+public static class Program
 {
 	static void Main(string[] args)
 	{
@@ -17,14 +17,37 @@ class Program
 			PlayerPrefs.SetInt("TotalCoin", 5000);
 
 		new GameObject("GameSettings").AddComponent<GameSettings>();
+		LoadDataObjects();
+		WeaponsUIManager shop = LoadShop();
 
+		Engine.Step(0.02f);
+		Print(shop, "shop");
+		foreach (string button in args)
+		{
+			if (int.TryParse(button, out int weaponIndex))
+				SelectWeapon(shop, weaponIndex);
+			else
+				typeof(WeaponsUIManager).GetMethod(button).Invoke(shop, null);
+			Engine.Step(0.02f);
+			Print(shop, button);
+		}
+	}
+
+	// The scene's data sheets, loaded as DataObjects wakes (the tests load the same scene).
+	public static DataObjects LoadDataObjects()
+	{
 		GameObject data = new GameObject("DataObjects");
 		data.SetActive(false);
 		DataObjects dataObjects = data.AddComponent<DataObjects>();
 		dataObjects.mySceneLevelParameters = AddSheet(data, "SceneLevelParameters");
 		dataObjects.myWeaponsParameters = AddSheet(data, "WeaponsParameters");
 		data.SetActive(true);
+		return dataObjects;
+	}
 
+	// The managers and the shop screen with a widget object for each of its inspector fields.
+	public static WeaponsUIManager LoadShop()
+	{
 		GameObject managers = new GameObject("Managers");
 		managers.AddComponent<PlayingDataManager>();
 		managers.AddComponent<PlayerLevelManager>();
@@ -43,24 +66,15 @@ class Program
 				field.SetValue(shop, typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(field.FieldType).Invoke(widget, null));
 		}
 		ui.SetActive(true);
+		return shop;
+	}
 
-		Engine.Step(0.02f);
-		Print(shop, "shop");
-		foreach (string button in args)
-		{
-			if (int.TryParse(button, out int weaponIndex))
-			{
-				WeaponsManager.Instance.CurrentWeaponIndex = weaponIndex;
-				shop.RefreshWeaponParameters();
-				shop.RefreshWeaponModel();
-			}
-			else
-			{
-				typeof(WeaponsUIManager).GetMethod(button).Invoke(shop, null);
-			}
-			Engine.Step(0.02f);
-			Print(shop, button);
-		}
+	// Shows that weapon in the shop, as the shop's weapon list does.
+	public static void SelectWeapon(WeaponsUIManager shop, int weaponIndex)
+	{
+		WeaponsManager.Instance.CurrentWeaponIndex = weaponIndex;
+		shop.RefreshWeaponParameters();
+		shop.RefreshWeaponModel();
 	}
 
 	static SheetData AddSheet(GameObject data, string workSheetName)

@@ -129,11 +129,7 @@ public class SettingsTests : SceneTest
 	{
 		PlayerPrefs.SetInt("SelectedLevel", 2);
 		LoadSettings(DevelopMode.Release);
-		Load<DataObjects>("DataObjects", data =>
-		{
-			data.mySceneLevelParameters = Load<SheetData>("Scenes", s => s.workSheetName = "SceneLevelParameters");
-			data.myWeaponsParameters = Load<SheetData>("Weapons", s => s.workSheetName = "WeaponsParameters");
-		});
+		Program.LoadDataObjects();
 		Load<TimeLimitedSurvivalManager>("Survival");
 
 		Engine.Step(0.5f);

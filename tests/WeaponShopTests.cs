@@ -15,26 +15,8 @@ public class WeaponShopTests : SceneTest
 		PlayerPrefs.SetInt("TotalCoin", coins);
 		PlayerPrefs.SetInt("CurrentPlayerLevel", playerLevel);
 		LoadSettings(DevelopMode.Release);
-		Load<DataObjects>("DataObjects", data =>
-		{
-			data.mySceneLevelParameters = Load<SheetData>("Scenes", s => s.workSheetName = "SceneLevelParameters");
-			data.myWeaponsParameters = Load<SheetData>("Weapons", s => s.workSheetName = "WeaponsParameters");
-		});
-		GameObject managers = new GameObject("Managers");
-		managers.AddComponent<PlayingDataManager>();
-		managers.AddComponent<PlayerLevelManager>();
-		managers.AddComponent<WeaponsManager>();
-		shop = Load<WeaponsUIManager>("WeaponsUI", ui =>
-		{
-			foreach (var field in typeof(WeaponsUIManager).GetFields())
-			{
-				GameObject widget = new GameObject(field.Name);
-				if (field.FieldType == typeof(GameObject))
-					field.SetValue(ui, widget);
-				else
-					field.SetValue(ui, typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(field.FieldType).Invoke(widget, null));
-			}
-		});
+		Program.LoadDataObjects();
+		shop = Program.LoadShop();
 		Engine.Step(0.02f);
 		return shop;
 	}
@@ -64,13 +46,13 @@ public class WeaponShopTests : SceneTest
 	{
 		OpenShop(0, playerLevel: 5);
 
-		Select(1);
+		Program.SelectWeapon(shop, 1);
 
 		Assert.Equal("AK47", shop.label_weaponName.text);
 		Assert.False(shop.unLockButton.gameObject.activeSelf);
 		Assert.Equal("300", shop.label_bulletOwned.text);
 		Assert.Equal(new[] { 500, 300, 0 }, PlayerPrefsX.GetIntArray("bulletOwned", 0, 3));
-		Select(2);
+		Program.SelectWeapon(shop, 2);
 		Assert.True(shop.unLockButton.gameObject.activeSelf);
 		Assert.False(shop.buyButton.activeSelf);
 	}
@@ -124,7 +106,7 @@ public class WeaponShopTests : SceneTest
 	public void UnlockingWithCoinsGivesNineClipsAndALoadedOne()
 	{
 		OpenShop(2500);
-		Select(1);
+		Program.SelectWeapon(shop, 1);
 
 		shop.UnlockWeapon();
 
@@ -135,7 +117,7 @@ public class WeaponShopTests : SceneTest
 		Assert.False(shop.unLockButton.gameObject.activeSelf);
 		Assert.Equal("$60", shop.label_price.text);
 
-		Select(2);
+		Program.SelectWeapon(shop, 2);
 		shop.UnlockWeapon();
 		Assert.Equal(500, PlayingDataManager.Instance.totalCoin);
 		Assert.True(shop.unLockButton.gameObject.activeSelf);
@@ -179,18 +161,11 @@ public class WeaponShopTests : SceneTest
 
 		shop.RefreshWeaponModel();
 		GameObject first = (GameObject)currentModel.GetValue(shop);
-		Select(2);
+		Program.SelectWeapon(shop, 2);
 		GameObject second = (GameObject)currentModel.GetValue(shop);
 
 		Assert.True(first == null);
 		Assert.Equal("SCAR(Clone)", second.name);
 		Assert.Equal(-10f, second.transform.position.x);
-	}
-
-	void Select(int weaponIndex)
-	{
-		WeaponsManager.Instance.CurrentWeaponIndex = weaponIndex;
-		shop.RefreshWeaponParameters();
-		shop.RefreshWeaponModel();
 	}
 }
