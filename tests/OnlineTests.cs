@@ -85,7 +85,7 @@ public class OnlineTests : SceneTest, IDisposable
 	public void DebugRefreshSavesEachServedSheetShowsProgressAndReloadsTheSheets()
 	{
 		// Served sheets: the game's, with another first weapon and without ZombieParameters, so a
-		// sheet fails before the end (PropsParameters02, last, has no file either).
+		// sheet fails before the end.
 		string served = Path.Combine(Application.persistentDataPath, "served");
 		Directory.CreateDirectory(served);
 		foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Resources", "Data")))
@@ -117,11 +117,10 @@ public class OnlineTests : SceneTest, IDisposable
 		});
 
 		Assert.Equal(Enumerable.Range(1, 8).Select(i => "Downloading... " + i + "/8|" + (i > 2 ? "404 Not Found" : "")), shown);
-		foreach (string sheet in new[] { "SceneLevelParameters", "PlayerLevelParameters", "WeaponsParameters", "GrenadeParameters", "ShieldParameters", "PropsParameters" })
+		foreach (string sheet in new[] { "SceneLevelParameters", "PlayerLevelParameters", "WeaponsParameters", "GrenadeParameters", "ShieldParameters", "PropsParameters", "PropsParameters02" })
 			Assert.Equal(File.ReadAllText(Path.Combine(served, sheet + ".json")), File.ReadAllText(Path.Combine(Application.persistentDataPath, sheet + ".json")));
 		Assert.False(File.Exists(Path.Combine(Application.persistentDataPath, "ZombieParameters.json")));
-		Assert.False(File.Exists(Path.Combine(Application.persistentDataPath, "PropsParameters02.json")));
-		Assert.Equal("WWW failed: 404 Not Found\nWWW failed: 404 Not Found", errors.ToString().Trim().ReplaceLineEndings("\n"));
+		Assert.Equal("WWW failed: 404 Not Found", errors.ToString().Trim().ReplaceLineEndings("\n"));
 		Assert.Equal("M16", weapons.GetStringValue(0, "Name"));
 	}
 

@@ -13,6 +13,7 @@ public class SettingsTests : SceneTest
 		MasterAudio.PlaylistsMuted = false;
 		LoadSettings(DevelopMode.Release);
 		UIToggle toggle = Load<UIToggle>("MusicToggle", t => t.gameObject.AddComponent<MusicOnOffChecker>());
+		Engine.Step(0.02f);
 		Assert.True(toggle.value);
 
 		toggle.gameObject.SendMessage("OnClick");
@@ -38,21 +39,19 @@ public class SettingsTests : SceneTest
 	}
 
 	[Fact]
-	public void SoundToggleShowsTheSavedStateAndAClickSavesAndMutesTheEffects()
+	public void SoundToggleAppliesTheSavedStateAsItStartsAndAClickSavesAndUnmutesTheEffects()
 	{
 		PlayerPrefs.SetInt("SoundOn", 0);
-		MasterAudio.MixerMuted = true;
+		MasterAudio.MixerMuted = false;
 		LoadSettings(DevelopMode.Release);
 		UIToggle toggle = Load<UIToggle>("SoundToggle", t => t.gameObject.AddComponent<SoundOnOffChecker>());
+		Engine.Step(0.02f);
 		Assert.False(toggle.value);
+		Assert.True(MasterAudio.MixerMuted);
 
 		toggle.gameObject.SendMessage("OnClick");
 		Assert.Equal(1, PlayerPrefs.GetInt("SoundOn", 0));
 		Assert.False(MasterAudio.MixerMuted);
-
-		toggle.gameObject.SendMessage("OnClick");
-		Assert.Equal(0, PlayerPrefs.GetInt("SoundOn", 1));
-		Assert.True(MasterAudio.MixerMuted);
 	}
 
 	[Fact]

@@ -1,4 +1,5 @@
-// Stand-in for NGUI's UIToggle: a checkbox that flips on click and runs onChange when its value changes.
+// Stand-in for NGUI's UIToggle: a checkbox that flips on click and runs onChange when its value changes,
+// and once as it starts, with the value it starts with.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -17,6 +18,11 @@ public class UIToggle : MonoBehaviour
 			current = value;
 			EventDelegate.Execute(onChange);
 		}
+	}
+
+	void Start()
+	{
+		EventDelegate.Execute(onChange);
 	}
 
 	// NGUI delivers clicks as the message "OnClick" (GameObject.SendMessage).
