@@ -6,7 +6,6 @@ using System.IO;
 public static class FileManager {
 
 	public static void CreateFile(string folder, string fileName, string text) {
-		Directory.CreateDirectory (folder);
 		File.WriteAllText (Path.Combine (folder, fileName), text);
 	}
 

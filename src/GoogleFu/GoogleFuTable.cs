@@ -19,21 +19,12 @@ namespace GoogleFu
 		void Awake(){
 			string tableName = GetType().Name;
 			TextAsset jsonFileText = Resources.Load ("Data/" + tableName) as TextAsset;
-			if (jsonFileText == null) {
-				Debug.LogError ("No Data/" + tableName + ".json resource!");
-				return;
-			}
 			JsonData[] allDatas = JsonMapper.ToObject<JsonData[]> (jsonFileText.text);
 			FieldInfo[] fields = typeof(TRow).GetFields ();
 			for (int i = 2; i < allDatas.Length; i++) {
 				TRow row = new TRow ();
 				foreach (FieldInfo field in fields) {
-					string key = FindColumn (allDatas [i], field.Name);
-					if (key == null) {
-						Debug.LogError ("No column for " + field.Name + " in " + tableName + ".json file!");
-						continue;
-					}
-					JsonData value = allDatas [i] [key];
+					JsonData value = allDatas [i] [FindColumn (allDatas [i], field.Name)];
 					// ToJson writes numbers with the invariant culture.
 					string text = value.IsString ? value.ToString () : value.ToJson ();
 					if (field.FieldType == typeof(int)) {

@@ -6,16 +6,12 @@ namespace HutongGames.PlayMaker
 	[AttributeUsage(AttributeTargets.Class)]
 	public class ActionCategoryAttribute : Attribute
 	{
-		public string Category { get; }
-
 		public ActionCategoryAttribute(string category)
 		{
-			Category = category;
 		}
 
 		public ActionCategoryAttribute(ActionCategory category)
 		{
-			Category = category.ToString();
 		}
 	}
 }

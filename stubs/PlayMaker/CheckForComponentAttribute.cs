@@ -6,11 +6,8 @@ namespace HutongGames.PlayMaker
 	[AttributeUsage(AttributeTargets.Field)]
 	public class CheckForComponentAttribute : Attribute
 	{
-		public Type Type { get; }
-
 		public CheckForComponentAttribute(Type type)
 		{
-			Type = type;
 		}
 	}
 }

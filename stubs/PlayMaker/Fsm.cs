@@ -58,7 +58,7 @@ namespace HutongGames.PlayMaker
 		public GameObject GetOwnerDefaultTarget(FsmOwnerDefault ownerDefault)
 		{
 			if (ownerDefault == null) return null;
-			return ownerDefault.GameObject != null ? ownerDefault.GameObject : Owner;
+			return ownerDefault.GameObject is null ? Owner : ownerDefault.GameObject;
 		}
 
 		void Enter(FsmState state)

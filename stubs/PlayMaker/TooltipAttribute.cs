@@ -5,11 +5,8 @@ namespace HutongGames.PlayMaker
 {
 	public class TooltipAttribute : Attribute
 	{
-		public string Text { get; }
-
 		public TooltipAttribute(string text)
 		{
-			Text = text;
 		}
 	}
 }

@@ -6,11 +6,8 @@ namespace HutongGames.PlayMaker
 	[AttributeUsage(AttributeTargets.Field)]
 	public class UIHintAttribute : Attribute
 	{
-		public UIHint Hint { get; }
-
 		public UIHintAttribute(UIHint hint)
 		{
-			Hint = hint;
 		}
 	}
 }

@@ -13,12 +13,6 @@ namespace UnityEngine
 			get { return gameObject.transform; }
 		}
 
-		public override string name
-		{
-			get { return gameObject.name; }
-			set { gameObject.name = value; }
-		}
-
 		// Unity 4's shortcut to the object's AudioSource.
 		public AudioSource audio
 		{

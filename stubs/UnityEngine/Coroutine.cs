@@ -1,8 +1,7 @@
-// Stand-in for UnityEngine.Coroutine: the handle StartCoroutine gives; yielding it waits for the coroutine to end.
+// Stand-in for UnityEngine.Coroutine: the handle StartCoroutine gives.
 namespace UnityEngine
 {
 	public class Coroutine
 	{
-		internal bool isDone;
 	}
 }

@@ -99,8 +99,8 @@ namespace UnityEngine
 			return started.handle;
 		}
 
-		// Runs a coroutine to its next yield: a nested IEnumerator runs at once, a Coroutine or a WWW
-		// is waited for, anything else (null) waits a frame.
+		// Runs a coroutine to its next yield: a nested IEnumerator runs at once, a WWW is waited for,
+		// anything else (null) waits a frame.
 		static void Advance(Routine routine)
 		{
 			routine.frame = Time.frameCount;
@@ -118,13 +118,10 @@ namespace UnityEngine
 					routine.stack.Push(nested);
 					continue;
 				}
-				if (top.Current is Coroutine other)
-					routine.waitUntil = () => other.isDone;
-				else if (top.Current is WWW www)
+				if (top.Current is WWW www)
 					routine.waitUntil = () => www.isDone;
 				return;
 			}
-			routine.handle.isDone = true;
 			routines.Remove(routine);
 		}
 

@@ -12,10 +12,6 @@ namespace UnityEngine
 
 		public Transform transform { get; }
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name) : this(name, false)
 		{
 		}

@@ -1,14 +1,13 @@
-// Stand-in for UnityEngine.Sprite: a plain holder of its texture and rectangle.
+// Stand-in for UnityEngine.Sprite: a plain holder of its texture.
 namespace UnityEngine
 {
 	public class Sprite : Object
 	{
 		public Texture2D texture { get; private set; }
-		public Rect rect { get; private set; }
 
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
 		{
-			return new Sprite { texture = texture, rect = rect };
+			return new Sprite { texture = texture };
 		}
 	}
 }

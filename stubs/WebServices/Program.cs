@@ -1,4 +1,4 @@
-// Stands in for the servers the game talks to (see shared/DESIGN.md): the spreadsheet web service that
+// Stands in for the servers the game talks to: the spreadsheet web service that
 // RefreshGoogleData calls (GET /exec) and the ad server LORRIFENPlugin reads (any *.json path on any host,
 // reached through http_proxy, plus its image files from ads/).
 using System.Text.Json;
