@@ -33,7 +33,6 @@ namespace UnityEngine
 		{
 			public readonly MonoBehaviour owner;
 			public readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-			public readonly Coroutine handle = new Coroutine();
 			public Func<bool> waitUntil;
 			public int frame;
 
@@ -96,7 +95,7 @@ namespace UnityEngine
 			Routine started = new Routine(owner, routine);
 			routines.Add(started);
 			Advance(started);
-			return started.handle;
+			return new Coroutine();
 		}
 
 		// Runs a coroutine to its next yield: a nested IEnumerator runs at once, a WWW is waited for,

@@ -8,7 +8,7 @@ namespace UnityEngine
 	{
 		internal bool destroyed;
 
-		public virtual string name { get; set; }
+		public string name { get; set; }
 
 		public static implicit operator bool(Object obj)
 		{

@@ -83,7 +83,6 @@ namespace UnityEngine
 
 		static void Save()
 		{
-			Directory.CreateDirectory(Path.GetDirectoryName(file));
 			File.WriteAllText(file, JsonSerializer.Serialize(store, options));
 		}
 	}

@@ -1,16 +1,10 @@
-// Stand-in for UnityEngine.Rect.
+// Stand-in for UnityEngine.Rect: only built, to be handed to Sprite.Create.
 namespace UnityEngine
 {
 	public struct Rect
 	{
-		public float x, y, width, height;
-
 		public Rect(float x, float y, float width, float height)
 		{
-			this.x = x;
-			this.y = y;
-			this.width = width;
-			this.height = height;
 		}
 	}
 }
