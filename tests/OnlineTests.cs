@@ -160,6 +160,7 @@ public class OnlineTests : SceneTest, IDisposable
 		Assert.False(hider.activeSelf);
 		Engine.Step(0.3f);
 		Assert.True(hider.activeSelf);
+		Engine.Step(0.02f);
 		Assert.Equal((0f, 0f), (Time.timeScale, AudioListener.volume));
 
 		plugin.DoClick();
@@ -170,7 +171,7 @@ public class OnlineTests : SceneTest, IDisposable
 	}
 
 	[Fact]
-	public void LaterStartWithTheSameAdAddressShowsTheCachedFileWithoutDownloading()
+	public void LaterStartShowsTheCachedFileForTheSameAdAddressAndDownloadsANewOne()
 	{
 		using WebServer server = Serve();
 		StepUntil(StartPlugin().LoadSuccessful);
@@ -185,6 +186,14 @@ public class OnlineTests : SceneTest, IDisposable
 
 		Assert.Equal(other, plugin.adImage.sprite.texture.EncodeToPNG());
 		Assert.Equal(other, File.ReadAllBytes(CachedAd));
+
+		// The cache was saved for another address: the served ad is downloaded again.
+		PlayerPrefs.SetString("ldadurl", "http://data.adserver.example/old.png");
+		Engine.LoadScene();
+		ResetPlugin();
+		plugin = StartPlugin();
+		StepUntil(plugin.LoadSuccessful);
+		Assert.Equal(File.ReadAllBytes(Path.Combine(server.Folder, "ads", "ad.png")), File.ReadAllBytes(CachedAd));
 	}
 
 	[Fact]

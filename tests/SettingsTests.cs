@@ -10,7 +10,12 @@ public class SettingsTests : SceneTest
 	[Fact]
 	public void MusicToggleSavesAndMutesAndThePlaylistStartsMutedAfterAFifthOfASecond()
 	{
-		MasterAudio.PlaylistsMuted = false;
+		// With no music setting saved yet, the playlist starts unmuted.
+		MasterAudio.PlaylistsMuted = true;
+		Load<DelayedStartPlaylist>("FirstPlaylist", p => p.gameObject.AddComponent<PlaylistController>());
+		Engine.Step(0.25f);
+		Assert.False(MasterAudio.PlaylistsMuted);
+
 		LoadSettings(DevelopMode.Release);
 		UIToggle toggle = Load<UIToggle>("MusicToggle", t => t.gameObject.AddComponent<MusicOnOffChecker>());
 		Engine.Step(0.02f);

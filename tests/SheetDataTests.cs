@@ -53,7 +53,9 @@ public class SheetDataTests : SceneTest
 			Assert.Equal(0f, sheet.GetFloatValue(0, "Reward"));
 			Assert.Equal("", sheet.GetStringValue(0, "SurvivalTime"));
 			Assert.Equal(0, sheet.GetIntValue(0, "Speed"));
+			Assert.Equal(0, sheet.GetIntValue(5, "SurvivalTime"));
 			Assert.Equal(0f, sheet.GetFloatValue(5, "TimeBetweenWaves"));
+			Assert.Equal("", sheet.GetStringValue(5, "Name"));
 			Assert.Equal("", sheet.GetRowName(5));
 		}
 		finally
@@ -67,7 +69,9 @@ public class SheetDataTests : SceneTest
 			"Reward in SceneLevelParameters.json file is not float type!",
 			"SurvivalTime in SceneLevelParameters.json file is not string type!",
 			"No such Speed in SceneLevelParameters.json file!",
+			"Index is larger than SurvivalTime array length in SceneLevelParameters.json file!",
 			"Index is larger than TimeBetweenWaves array length in SceneLevelParameters.json file!",
+			"Index is larger than Name array length in SceneLevelParameters.json file!",
 			"Index is larger than GOOGLEFU_ID array length in SceneLevelParameters.json file!"
 		}, errors.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries));
 	}

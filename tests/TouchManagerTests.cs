@@ -55,7 +55,7 @@ public class TouchManagerTests : SceneTest
 		Assert.Equal((Vector3.zero, Swipe.NONE, Swipe.RIGHT), (touch.deltaTouchPosition, touch.currentSwipeDirection, touch.lastSwipeDirection));
 
 		touch = Mouse(false, 260f, 190f);
-		Assert.Equal((Phase.ENDED, false), (touch.touchPhase, touch.clicked));
+		Assert.Equal((Phase.ENDED, false, 1), (touch.touchPhase, touch.clicked, TouchManager.touchCount));
 		Assert.Equal(new Vector3(260f, 190f, 0f), touch.endTouchPosition);
 		touch = Mouse(false, 260f, 190f);
 		Assert.Equal((Phase.NONE, 0, 0), (touch.touchPhase, touch.fingerID, TouchManager.touchCount));

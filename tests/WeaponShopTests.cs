@@ -37,6 +37,7 @@ public class WeaponShopTests : SceneTest
 		Assert.Equal("500", shop.label_bulletOwned.text);
 		Assert.Equal("$50", shop.label_price.text);
 		Assert.False(shop.unLockButton.gameObject.activeSelf);
+		Assert.False(shop.equiptButton.gameObject.activeSelf);
 		Assert.True(shop.label_equipted.gameObject.activeSelf);
 		Assert.Equal(new[] { true, false, false }, PlayerPrefsX.GetBoolArray("weaponUnlock", false, 3));
 	}
@@ -50,17 +51,21 @@ public class WeaponShopTests : SceneTest
 
 		Assert.Equal("AK47", shop.label_weaponName.text);
 		Assert.False(shop.unLockButton.gameObject.activeSelf);
+		Assert.True(shop.equiptButton.gameObject.activeSelf);
+		Assert.False(shop.label_equipted.gameObject.activeSelf);
 		Assert.Equal("300", shop.label_bulletOwned.text);
 		Assert.Equal(new[] { 500, 300, 0 }, PlayerPrefsX.GetIntArray("bulletOwned", 0, 3));
 		Program.SelectWeapon(shop, 2);
 		Assert.True(shop.unLockButton.gameObject.activeSelf);
 		Assert.False(shop.buyButton.activeSelf);
+		Assert.False(shop.equiptButton.gameObject.activeSelf);
 	}
 
 	[Fact]
 	public void UpgradesEachStatWhenThePlayerCanPayAndSavesTheLevel()
 	{
-		OpenShop(1000);
+		// The last upgrade spends the last coins: exactly its price is enough.
+		OpenShop(500);
 
 		shop.UpgradeFireRate();
 		shop.UpgradeClipSize();
@@ -68,7 +73,7 @@ public class WeaponShopTests : SceneTest
 		shop.UpgradeDamage();
 		shop.UpgradeAccuracy();
 
-		Assert.Equal(500, PlayingDataManager.Instance.totalCoin);
+		Assert.Equal(0, PlayingDataManager.Instance.totalCoin);
 		foreach (string stat in new[] { "FireRate", "ClipSize", "Reload", "Damage", "Accuracy" })
 			Assert.Equal(new[] { 1, 0, 0 }, PlayerPrefsX.GetIntArray("Weapons" + stat + "CurrentLevel", 0, 3));
 		Assert.Equal("6.0/S", shop.label_fireRate_CurrentValue.text);
@@ -105,12 +110,12 @@ public class WeaponShopTests : SceneTest
 	[Fact]
 	public void UnlockingWithCoinsGivesNineClipsAndALoadedOne()
 	{
-		OpenShop(2500);
+		OpenShop(2000);
 		Program.SelectWeapon(shop, 1);
 
 		shop.UnlockWeapon();
 
-		Assert.Equal(500, PlayingDataManager.Instance.totalCoin);
+		Assert.Equal(0, PlayingDataManager.Instance.totalCoin);
 		Assert.Equal(new[] { true, true, false }, PlayerPrefsX.GetBoolArray("weaponUnlock", false, 3));
 		Assert.Equal(new[] { 500, 270, 0 }, PlayerPrefsX.GetIntArray("bulletOwned", 0, 3));
 		Assert.Equal(new[] { 0, 30, 0 }, PlayerPrefsX.GetIntArray("bulletClipLeft", 0, 3));
@@ -119,7 +124,7 @@ public class WeaponShopTests : SceneTest
 
 		Program.SelectWeapon(shop, 2);
 		shop.UnlockWeapon();
-		Assert.Equal(500, PlayingDataManager.Instance.totalCoin);
+		Assert.Equal(0, PlayingDataManager.Instance.totalCoin);
 		Assert.True(shop.unLockButton.gameObject.activeSelf);
 	}
 
