@@ -170,6 +170,16 @@ public class OnlineTests : SceneTest, IDisposable
 		Assert.Equal(new[] { "LORRIFENStart:RequestAD", "LORRIFENStart:LoadedAD", "LORRIFENStart:ShowAD", "LORRIFENStart:ClickAD" }, GA.Events);
 	}
 
+	// A later start of the game: a new scene with the plugin's statics as a new process has them.
+	static LORRIFENPlugin Restart()
+	{
+		Engine.LoadScene();
+		ResetPlugin();
+		LORRIFENPlugin plugin = StartPlugin();
+		StepUntil(plugin.LoadSuccessful);
+		return plugin;
+	}
+
 	[Fact]
 	public void LaterStartShowsTheCachedFileForTheSameAdAddressAndDownloadsANewOne()
 	{
@@ -178,21 +188,15 @@ public class OnlineTests : SceneTest, IDisposable
 		// Another picture in the cache file: a download would put the served ad back.
 		byte[] other = File.ReadAllBytes(Path.Combine(server.Folder, "ads", "invalid.png"));
 		File.WriteAllBytes(CachedAd, other);
-		Engine.LoadScene();
-		ResetPlugin();
 
-		LORRIFENPlugin plugin = StartPlugin();
-		StepUntil(plugin.LoadSuccessful);
+		LORRIFENPlugin plugin = Restart();
 
 		Assert.Equal(other, plugin.adImage.sprite.texture.EncodeToPNG());
 		Assert.Equal(other, File.ReadAllBytes(CachedAd));
 
 		// The cache was saved for another address: the served ad is downloaded again.
 		PlayerPrefs.SetString("ldadurl", "http://data.adserver.example/old.png");
-		Engine.LoadScene();
-		ResetPlugin();
-		plugin = StartPlugin();
-		StepUntil(plugin.LoadSuccessful);
+		Restart();
 		Assert.Equal(File.ReadAllBytes(Path.Combine(server.Folder, "ads", "ad.png")), File.ReadAllBytes(CachedAd));
 	}
 
