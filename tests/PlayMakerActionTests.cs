@@ -156,15 +156,14 @@ public class PlayMakerActionTests : SceneTest
 	[Fact]
 	public void EmptyTableOrEmptyRowNameLeavesTheOutputsAlone()
 	{
-		// The ByIndex actions that check for an empty table.
-		string[] checking = { "PlayerLevelParameters", "PropsAttributes", "PropsLevelSetting" };
-		foreach (string table in checking)
+		// Every ByIndex action over an emptied table.
+		foreach (string table in IndexTables)
 		{
 			((IList)Table(table).GetType().GetField("Rows").GetValue(Table(table))).Clear();
 			((IList)Table(table).GetType().GetField("rowNames").GetValue(Table(table))).Clear();
 		}
-		var names = checking.ToDictionary(t => t, t => new FsmString());
-		var byIndex = checking.Select(t => TableAction(t, "DataByIndex", true, ("rowIndex", new FsmInt()), ("rowName", names[t]))).ToArray();
+		var names = IndexTables.ToDictionary(t => t, t => new FsmString());
+		var byIndex = IndexTables.Select(t => TableAction(t, "DataByIndex", true, ("rowIndex", new FsmInt()), ("rowName", names[t]))).ToArray();
 		var byId = IdTables.Select(t => TableAction(t, "DataByID", true, ("rowName", new FsmString()))).ToArray();
 		Enter(null, byIndex.Concat(byId).ToArray());
 

@@ -112,6 +112,11 @@ namespace HutongGames.PlayMaker.Actions
 				GoogleFu.PropsParameters database = databaseObj.Value.GetComponent<GoogleFu.PropsParameters>();
 				int ri = rowIndex.Value;
 				int rc = database.Rows.Count;
+				// An empty table has no row to wrap onto, so the action finishes without writing.
+				if (rc == 0) {
+					Finish ();
+					return;
+				}
 				// A negative index counts back from the end by adding the row count until it is
 				// non-negative; with 5 rows, -1 becomes 4 and -7 becomes 3.
 				while (ri < 0) {

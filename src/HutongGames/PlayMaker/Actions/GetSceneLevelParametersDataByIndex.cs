@@ -104,6 +104,12 @@ namespace HutongGames.PlayMaker.Actions
 
 				int wrap = rowIndex.Value;
 				int max = _sceneLevelParameters.Rows.Count;
+				// An empty table has no row to wrap onto, so the action finishes without writing.
+				if (max == 0)
+				{
+					Finish();
+					return;
+				}
 
 				// Adds the row count until the index is non-negative. With 5 rows, -1 becomes 4
 				// and -6 becomes 4.

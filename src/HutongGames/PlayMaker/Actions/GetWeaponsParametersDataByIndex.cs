@@ -129,6 +129,12 @@ namespace HutongGames.PlayMaker.Actions
 
 				int wrap = rowIndex.Value;
 				int max = _weaponsParameters.Rows.Count;
+				// An empty table has no row to wrap onto, so the action finishes without writing.
+				if (max == 0)
+				{
+					Finish();
+					return;
+				}
 
 				// Adds the row count until the index is non-negative. With 4 rows, -1 becomes 3
 				// and -5 becomes 3.

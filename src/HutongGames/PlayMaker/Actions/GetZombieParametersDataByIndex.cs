@@ -74,6 +74,8 @@ namespace HutongGames.PlayMaker.Actions
                 // ensure that the rowIndex is within the database bounds
                 int rowIndexValue = rowIndex.Value;
                 int rowCount = database.Rows.Count;
+                // An empty table has no row to wrap onto, so the action finishes without writing.
+                if (rowCount == 0) { Finish(); return; }
                 // Wraps by whole row counts. With 3 rows, -4 becomes 2 and 5 becomes 2. The same
                 // wrapped index picks both the row and its name.
                 while (rowIndexValue < 0) { rowIndexValue += rowCount; }
