@@ -24,7 +24,7 @@ public class LORRIFENPlugin : MonoBehaviour
 
 	byte[] bogusImage;
 
-	private float oldtimescale = 1f, oldvol;
+	private float oldtimescale = 1f, oldvol = 1f;
 	private float showtimer;
 	private bool tryingtoshow;
 

@@ -141,6 +141,11 @@ public class OnlineTests : SceneTest, IDisposable
 	{
 		using WebServer server = Serve();
 		LORRIFENPlugin plugin = StartPlugin();
+		// Shown and closed before the ad has downloaded: nothing was paused, so the sound stays on.
+		plugin.DoShow();
+		Engine.Step(0.02f);
+		plugin.DoClose();
+		Assert.Equal((1f, 1f), (Time.timeScale, AudioListener.volume));
 		StepUntil(plugin.LoadSuccessful);
 		Engine.Step(0.02f);
 
