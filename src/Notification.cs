@@ -9,7 +9,7 @@ public class Notification : MonoBehaviour
     {
         get
         {
-			return instance == null? new Notification () :instance;
+			return instance == null? FindObjectOfType<Notification> () :instance;
         }
     }
 

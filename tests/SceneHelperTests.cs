@@ -70,7 +70,15 @@ public class SceneHelperTests : SceneTest
 	public void NotificationShowsTheTextUntilItsTimeIgnoringCallsMeanwhile()
 	{
 		UILabel label = null;
-		Notification notification = Load<Notification>("Notification", n => label = Flier<UILabel>("Label", n.transform, Vector3.zero));
+		Notification notification = Load<Notification>("Notification", n =>
+		{
+			label = Flier<UILabel>("Label", n.transform, Vector3.zero);
+			n.gameObject.AddComponent<DoNotDestroy>();
+		});
+		// A level's own notification, made later, leaves with its level; Instance is then the kept one.
+		Load<Notification>("LevelNotification");
+		Engine.LoadScene();
+		Assert.Same(notification, Notification.Instance);
 
 		notification.Notify("Saved", 2f);
 		Assert.Equal("Saved", label.text);
