@@ -127,7 +127,7 @@ public class LORRIFENPlugin : MonoBehaviour
 		}
 
 		var dict = MiniJSONLDAD.Json.Deserialize(www.text) as Dictionary<string, object>;
-		if (!dict.ContainsKey ("Settings")) {
+		if (dict == null || !dict.ContainsKey ("Settings")) {
 			yield break;
 		}
 		var settingsObj = dict ["Settings"] as Dictionary<string, object>;

@@ -48,7 +48,9 @@ public class NguiUpdateLabelTextWithInt : FsmStateAction
 		if ((NguiLabel == null) || (this.newValue == null)) return;
 		
 		// Looked up on each call, so a changed owner target is followed.
-		this.NLabel = this.Fsm.GetOwnerDefaultTarget(this.NguiLabel).GetComponent<UILabel>();
+		UnityEngine.GameObject target = this.Fsm.GetOwnerDefaultTarget(this.NguiLabel);
+		if (target == null) return;
+		this.NLabel = target.GetComponent<UILabel>();
 		if (NLabel == null) return;
 
 		if(newValue != null)

@@ -73,7 +73,7 @@ public class TouchManager : MonoBehaviour
 		//Touch count for multiple platforms
 		if (Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android)
 		{
-			touchCount = Input.touchCount;
+			touchCount = Mathf.Min (Input.touchCount, maxTouch);
 		}
 		else if (Input.GetMouseButton(0) || Input.GetMouseButtonUp(0))
 			touchCount = 1;
@@ -94,7 +94,7 @@ public class TouchManager : MonoBehaviour
 			//Touch position for multiple platforms
 			if (Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android)
 			{
-				for (int i = 0;i<Input.touchCount;i++)
+				for (int i = 0;i<touchCount;i++)
 				{
 					touches[i].touchPosition = Input.touches[i].position;
 				}

@@ -10,6 +10,11 @@ namespace UnityEngine
 			return Math.Abs(f);
 		}
 
+		public static int Min(int a, int b)
+		{
+			return Math.Min(a, b);
+		}
+
 		public static int Clamp(int value, int min, int max)
 		{
 			return Math.Clamp(value, min, max);
