@@ -10,11 +10,18 @@ public class BakeTexturesAtRuntime : MonoBehaviour {
 	public GameObject target;
 
 	float elapsedTime;
+	bool baked;
 	void OnGUI(){
 		GUILayout.Label("Time to bake textures: " + elapsedTime);
 		if (GUILayout.Button("Combine textures & build combined mesh")){
 			MB3_MeshBaker mb = target.GetComponent<MB3_MeshBaker>();
 			MB3_TextureBaker tb = (MB3_TextureBaker) target.GetComponent<MB3_TextureBaker>();
+			if (baked){
+				// The results and material the last press made are replaced below.
+				Destroy(tb.textureBakeResults);
+				Destroy(tb.resultMaterial);
+			}
+			baked = true;
 			tb.textureBakeResults = ScriptableObject.CreateInstance<MB2_TextureBakeResults>();
 			tb.resultMaterial = new Material(Shader.Find("Diffuse"));
 			float t0 = Time.realtimeSinceStartup;
