@@ -49,7 +49,7 @@ public class LORRIFENPlugin : MonoBehaviour
 	}
 
 	void Awake() {
-		if (instance_ != null) {
+		if (Instance != this) {
 			Destroy (gameObject);
 		}
 	}
@@ -184,6 +184,10 @@ public class LORRIFENPlugin : MonoBehaviour
 	}
 
 	void OnEnable() {
+		// A duplicate destroyed in Awake is still enabled before the end of the frame.
+		if (Instance != this) {
+			return;
+		}
 		if (imagestore != null) {
 			adImage.sprite = imagestore;
 			hyperlink = urlstore;
