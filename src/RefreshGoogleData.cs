@@ -78,6 +78,7 @@ public class RefreshGoogleData : MonoBehaviour
                     Debug.LogError(errorLog);
                 }
             }
+            www.Dispose();
         }
         // Runs once, after every sheet has been tried, so holders reload even when some downloads
         // failed and keep whatever JSON was saved before.

@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public class WWW
+	public class WWW : IDisposable
 	{
 		readonly Task download;
 
@@ -39,6 +39,12 @@ namespace UnityEngine
 				texture.LoadImage(bytes);
 				return texture;
 			}
+		}
+
+		// Releases the downloaded data.
+		public void Dispose()
+		{
+			bytes = null;
 		}
 
 		async Task Download(string url)
