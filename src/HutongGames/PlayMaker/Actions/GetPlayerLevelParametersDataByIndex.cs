@@ -43,29 +43,29 @@ namespace HutongGames.PlayMaker.Actions
 			if (this.databaseObj != null && this.rowIndex != null)
 			{
 				PlayerLevelParameters playerLevelParameters = this.databaseObj.Value.GetComponent<PlayerLevelParameters>();
-				int num = this.rowIndex.Value;
-				int count = playerLevelParameters.Rows.Count;
+				int rowIndexValue = this.rowIndex.Value;
+				int rowCount = playerLevelParameters.Rows.Count;
 				// An empty table has no row to wrap onto, and the modulo below would divide by
 				// zero, so the action finishes without writing any outputs.
-				if (count == 0)
+				if (rowCount == 0)
 				{
 					base.Finish();
 					return;
 				}
 				// Wraps a negative index into range by adding the row count until it is
 				// non-negative, so -1 picks the last row. With 5 rows, -7 becomes -2, then 3.
-				while (num < 0)
+				while (rowIndexValue < 0)
 				{
-					num += count;
+					rowIndexValue += rowCount;
 				}
 				// Folds indices past the end back to the start: with 5 rows, index 12 reads row 2.
-				num %= count;
-				PlayerLevelParametersRow playerLevelParametersRow = playerLevelParameters.Rows[num];
+				rowIndexValue %= rowCount;
+				PlayerLevelParametersRow playerLevelParametersRow = playerLevelParameters.Rows[rowIndexValue];
 				// The row name is written only when the bound variable is empty, so a name already
 				// set is kept even if it names a different row.
 				if (this.rowName != null && this.rowName.Value == string.Empty)
 				{
-					this.rowName.Value = playerLevelParameters.rowNames[num];
+					this.rowName.Value = playerLevelParameters.rowNames[rowIndexValue];
 				}
 				if (this._exp != null)
 				{

@@ -68,30 +68,30 @@ namespace HutongGames.PlayMaker.Actions
 			if (this.databaseObj != null && this.rowIndex != null)
 			{
 				PropsAttributes propsAttributes = this.databaseObj.Value.GetComponent<PropsAttributes>();
-				int num = this.rowIndex.Value;
-				int count = propsAttributes.Rows.Count;
+				int rowIndexValue = this.rowIndex.Value;
+				int rowCount = propsAttributes.Rows.Count;
 				// An empty table ends the action early and writes nothing, which also keeps the
 				// modulo below from dividing by zero.
-				if (count == 0)
+				if (rowCount == 0)
 				{
 					base.Finish();
 					return;
 				}
 				// A negative index is moved into range by adding the row count: with 4 rows, -1
 				// reads row 3.
-				while (num < 0)
+				while (rowIndexValue < 0)
 				{
-					num += count;
+					rowIndexValue += rowCount;
 				}
 				// Wraps indices past the end, so with 4 rows index 9 reads row 1; each state can
 				// step an index without clamping it.
-				num %= count;
-				PropsAttributesRow propsAttributesRow = propsAttributes.Rows[num];
+				rowIndexValue %= rowCount;
+				PropsAttributesRow propsAttributesRow = propsAttributes.Rows[rowIndexValue];
 				// The row name is filled only when its variable is bound and empty, so an existing
 				// value is never overwritten.
 				if (this.rowName != null && this.rowName.Value == string.Empty)
 				{
-					this.rowName.Value = propsAttributes.rowNames[num];
+					this.rowName.Value = propsAttributes.rowNames[rowIndexValue];
 				}
 				if (this._NAME != null)
 				{

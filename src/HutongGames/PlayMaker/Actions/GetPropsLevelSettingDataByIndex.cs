@@ -46,27 +46,27 @@ namespace HutongGames.PlayMaker.Actions
 			if (this.databaseObj != null && this.rowIndex != null)
 			{
 				PropsLevelSetting propsLevelSetting = this.databaseObj.Value.GetComponent<PropsLevelSetting>();
-				int num = this.rowIndex.Value;
-				int count = propsLevelSetting.Rows.Count;
+				int rowIndexValue = this.rowIndex.Value;
+				int rowCount = propsLevelSetting.Rows.Count;
 				// An empty table finishes at once, leaving all outputs unchanged and avoiding a
 				// modulo by zero.
-				if (count == 0)
+				if (rowCount == 0)
 				{
 					base.Finish();
 					return;
 				}
 				// Adding the count until the index is non-negative lets -1 address the last row.
-				while (num < 0)
+				while (rowIndexValue < 0)
 				{
-					num += count;
+					rowIndexValue += rowCount;
 				}
 				// With 6 rows, index 8 becomes 2.
-				num %= count;
-				PropsLevelSettingRow propsLevelSettingRow = propsLevelSetting.Rows[num];
+				rowIndexValue %= rowCount;
+				PropsLevelSettingRow propsLevelSettingRow = propsLevelSetting.Rows[rowIndexValue];
 				// The row name is written back only into an empty bound variable.
 				if (this.rowName != null && this.rowName.Value == string.Empty)
 				{
-					this.rowName.Value = propsLevelSetting.rowNames[num];
+					this.rowName.Value = propsLevelSetting.rowNames[rowIndexValue];
 				}
 				if (this._NUMOFRTPROPS != null)
 				{

@@ -110,27 +110,27 @@ namespace HutongGames.PlayMaker.Actions
 			// action still ends.
 			if(databaseObj != null && rowIndex != null){
 				GoogleFu.PropsParameters database = databaseObj.Value.GetComponent<GoogleFu.PropsParameters>();
-				int ri = rowIndex.Value;
-				int rc = database.Rows.Count;
+				int rowIndexValue = rowIndex.Value;
+				int rowCount = database.Rows.Count;
 				// An empty table has no row to wrap onto, so the action finishes without writing.
-				if (rc == 0) {
+				if (rowCount == 0) {
 					Finish ();
 					return;
 				}
 				// A negative index counts back from the end by adding the row count until it is
 				// non-negative; with 5 rows, -1 becomes 4 and -7 becomes 3.
-				while (ri < 0) {
-					ri += rc;
+				while (rowIndexValue < 0) {
+					rowIndexValue += rowCount;
 				}
 				// An index past the last row wraps by subtracting the row count until it fits;
 				// with 5 rows, 12 becomes 7 and then 2.
-				for (; ri > rc - 1; ri -= rc) {
+				for (; rowIndexValue > rowCount - 1; rowIndexValue -= rowCount) {
 				}
-				GoogleFu.PropsParametersRow row = database.Rows[ri];
+				GoogleFu.PropsParametersRow row = database.Rows[rowIndexValue];
 				// The row name is written only when the variable is currently empty, so a name
 				// already held there is kept.
 				if(rowName != null && rowName.Value == string.Empty)
-					rowName.Value = database.rowNames[ri];
+					rowName.Value = database.rowNames[rowIndexValue];
 				// Each output is filled only when a variable is assigned to it; unassigned outputs
 				// are left untouched.
 				if(_name != null)

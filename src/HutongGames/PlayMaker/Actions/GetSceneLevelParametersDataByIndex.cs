@@ -102,10 +102,10 @@ namespace HutongGames.PlayMaker.Actions
 				
 				// Get value
 
-				int wrap = rowIndex.Value;
-				int max = _sceneLevelParameters.Rows.Count;
+				int rowIndexValue = rowIndex.Value;
+				int rowCount = _sceneLevelParameters.Rows.Count;
 				// An empty table has no row to wrap onto, so the action finishes without writing.
-				if (max == 0)
+				if (rowCount == 0)
 				{
 					Finish();
 					return;
@@ -113,17 +113,17 @@ namespace HutongGames.PlayMaker.Actions
 
 				// Adds the row count until the index is non-negative. With 5 rows, -1 becomes 4
 				// and -6 becomes 4.
-				while (wrap < 0)
+				while (rowIndexValue < 0)
 				{
-					wrap += max;
+					rowIndexValue += rowCount;
 				}
 				// Subtracts the row count until the index is in range. With 5 rows, 7 becomes 2
 				// and 12 becomes 2.
-				for (; wrap > max - 1; wrap -= max)
+				for (; rowIndexValue > rowCount - 1; rowIndexValue -= rowCount)
 				{
 				}
 				
-				SceneLevelParametersRow row = _sceneLevelParameters.Rows[wrap];
+				SceneLevelParametersRow row = _sceneLevelParameters.Rows[rowIndexValue];
 				
 				// Store values
 
@@ -132,7 +132,7 @@ namespace HutongGames.PlayMaker.Actions
 					// Written only when the variable is empty, so a name that is already set is
 					// kept. rowNames is read at the same index as Rows, so both lists must hold
 					// the rows in the same order.
-					rowName.Value = _sceneLevelParameters.rowNames[wrap];
+					rowName.Value = _sceneLevelParameters.rowNames[rowIndexValue];
 				}
 				
 				// Every output is optional. An unbound variable is null, and its column is not

@@ -127,10 +127,10 @@ namespace HutongGames.PlayMaker.Actions
 				
 				// Get value
 
-				int wrap = rowIndex.Value;
-				int max = _weaponsParameters.Rows.Count;
+				int rowIndexValue = rowIndex.Value;
+				int rowCount = _weaponsParameters.Rows.Count;
 				// An empty table has no row to wrap onto, so the action finishes without writing.
-				if (max == 0)
+				if (rowCount == 0)
 				{
 					Finish();
 					return;
@@ -138,17 +138,17 @@ namespace HutongGames.PlayMaker.Actions
 
 				// Adds the row count until the index is non-negative. With 4 rows, -1 becomes 3
 				// and -5 becomes 3.
-				while (wrap < 0)
+				while (rowIndexValue < 0)
 				{
-					wrap += max;
+					rowIndexValue += rowCount;
 				}
 				// Subtracts the row count until the index is in range. With 4 rows, 6 becomes 2
 				// and 9 becomes 1.
-				for (; wrap > max - 1; wrap -= max)
+				for (; rowIndexValue > rowCount - 1; rowIndexValue -= rowCount)
 				{
 				}
 				
-				WeaponsParametersRow row = _weaponsParameters.Rows[wrap];
+				WeaponsParametersRow row = _weaponsParameters.Rows[rowIndexValue];
 				
 				// Store values
 
@@ -157,7 +157,7 @@ namespace HutongGames.PlayMaker.Actions
 					// Written only when the variable is empty, so a name that is already set is
 					// kept. rowNames is read at the same index as Rows, so both lists must hold
 					// the rows in the same order.
-					rowName.Value = _weaponsParameters.rowNames[wrap];
+					rowName.Value = _weaponsParameters.rowNames[rowIndexValue];
 				}
 				
 				if (_name != null)
