@@ -15,7 +15,7 @@ public class BakeTexturesAtRuntime : MonoBehaviour {
 		GUILayout.Label("Time to bake textures: " + elapsedTime);
 		if (GUILayout.Button("Combine textures & build combined mesh")){
 			MB3_MeshBaker mb = target.GetComponent<MB3_MeshBaker>();
-			MB3_TextureBaker tb = (MB3_TextureBaker) target.GetComponent<MB3_TextureBaker>();
+			MB3_TextureBaker tb = target.GetComponent<MB3_TextureBaker>();
 			if (baked){
 				// The results and material the last press made are replaced below.
 				Destroy(tb.textureBakeResults);

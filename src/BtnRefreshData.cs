@@ -13,7 +13,7 @@ public class BtnRefreshData : MonoBehaviour {
 	}
 
 	void OnClick() {
-		myRefresh = GameObject.FindObjectOfType<RefreshGoogleData>().GetComponent<RefreshGoogleData>();
+		myRefresh = GameObject.FindObjectOfType<RefreshGoogleData>();
 		myRefresh.RefreshData();
 	}
 }

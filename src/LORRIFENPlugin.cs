@@ -55,8 +55,7 @@ public class LORRIFENPlugin : MonoBehaviour
 	}
 
 	Sprite AddSprite(Texture2D tex) {
-		Texture2D t = tex;
-		Sprite mySprite = Sprite.Create (t, new Rect (0, 0, t.width, t.height), new Vector2 (0.5f, 0.5f), 100f);
+		Sprite mySprite = Sprite.Create (tex, new Rect (0, 0, tex.width, tex.height), new Vector2 (0.5f, 0.5f), 100f);
 		return mySprite;
 	}
 
