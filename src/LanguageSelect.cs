@@ -34,12 +34,12 @@ public class LanguageSelect : MonoBehaviour {
 		string savedLang = PlayerPrefs.GetString("SavedLanguage");
 		List<string> languages = I2.Loc.LocalizationManager.GetAllLanguages();
 		int count = 0;
-		string order = "_languageItem";
+		string suffix = "_languageItem";
 		foreach(string lang in languages)
 		{
 			// Pads the index to two digits so it matches child names, e.g. 3 gives
 			// "03_languageItem" and 12 gives "12_languageItem".
-			string pos = count < 10 ? "0" + count.ToString() + order:count.ToString() + order;
+			string pos = count < 10 ? "0" + count.ToString() + suffix:count.ToString() + suffix;
 			languageGrid.FindChild(pos).FindChild("UILabel").GetComponent<UILabel>().text = FRIENDLY_NAME[lang];
 			count ++;
 		}
@@ -59,10 +59,10 @@ public class LanguageSelect : MonoBehaviour {
 		string savedLang = PlayerPrefs.GetString("SavedLanguage");
 		List<string> languages = I2.Loc.LocalizationManager.GetAllLanguages();
 		int count = 0;
-		string order = "_languageItem";
+		string suffix = "_languageItem";
 		foreach(string lang in languages)
 		{
-			string pos = count < 10 ? "0" + count.ToString() + order:count.ToString() + order;
+			string pos = count < 10 ? "0" + count.ToString() + suffix:count.ToString() + suffix;
 			if(savedLang == lang){
 				_CurrLanguageItem = _languageGrid.FindChild(pos);
 				break;
