@@ -55,8 +55,7 @@ public class LORRIFENPlugin : MonoBehaviour
 	}
 
 	Sprite AddSprite(Texture2D tex) {
-		Sprite mySprite = Sprite.Create (tex, new Rect (0, 0, tex.width, tex.height), new Vector2 (0.5f, 0.5f), 100f);
-		return mySprite;
+		return Sprite.Create (tex, new Rect (0, 0, tex.width, tex.height), new Vector2 (0.5f, 0.5f), 100f);
 	}
 
 	IEnumerator DownloadBogusTexture() {
@@ -87,8 +86,7 @@ public class LORRIFENPlugin : MonoBehaviour
 			Texture2D texture = new Texture2D (width, height, TextureFormat.ARGB32, false);
 			texture.filterMode = FilterMode.Trilinear;
 			texture.LoadImage(bytes);
-			Sprite nsprite = Sprite.Create (texture, new Rect (0f, 0f, width, height), new Vector2 (0.5f, 0f), 1f);
-			adImage.sprite = nsprite;
+			adImage.sprite = Sprite.Create (texture, new Rect (0f, 0f, width, height), new Vector2 (0.5f, 0f), 1f);
 		} else {
 			WWW www = new WWW (imgURL);
 			yield return www;

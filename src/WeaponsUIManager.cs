@@ -152,25 +152,16 @@ public class WeaponsUIManager : MonoBehaviour
 
         // Each read is given weaponCount as its length and 0 or false as the default, so a fresh
         // install starts every weapon at level 0, locked, with no ammo.
-        int[] tempFireRateCurrentLevel = PlayerPrefsX.GetIntArray("WeaponsFireRateCurrentLevel", 0, weaponCount);
-        int[] tempClipSizeCurrentLevel = PlayerPrefsX.GetIntArray("WeaponsClipSizeCurrentLevel", 0, weaponCount);
-        int[] tempReloadCurrentLevel = PlayerPrefsX.GetIntArray("WeaponsReloadCurrentLevel", 0, weaponCount);
-        int[] tempDamageCurrentLevel = PlayerPrefsX.GetIntArray("WeaponsDamageCurrentLevel", 0, weaponCount);
-        int[] tempAccuracyCurrentLevel = PlayerPrefsX.GetIntArray("WeaponsAccuracyCurrentLevel", 0, weaponCount);
-        bool[] tempWeaponUnlcok = PlayerPrefsX.GetBoolArray("weaponUnlock", false, weaponCount);
-        int[] tempBulletOwned = PlayerPrefsX.GetIntArray("bulletOwned", 0, weaponCount);
-        int[] tempBulletClipLeft = PlayerPrefsX.GetIntArray("bulletClipLeft", 0, weaponCount);
-
         // Copying into arrays sized from the sheet keeps their length tied to weaponCount; CopyTo
         // throws if a saved array comes back longer than that.
-        tempFireRateCurrentLevel.CopyTo(fireRateCurrentLevel, 0);
-        tempClipSizeCurrentLevel.CopyTo(clipSizeCurrentLevel, 0);
-        tempReloadCurrentLevel.CopyTo(reloadCurrentLevel, 0);
-        tempDamageCurrentLevel.CopyTo(damageCurrentLevel, 0);
-        tempAccuracyCurrentLevel.CopyTo(accuracyCurrentLevel, 0);
-        tempWeaponUnlcok.CopyTo(weaponUnlock, 0);
-        tempBulletOwned.CopyTo(bulletOwned, 0);
-        tempBulletClipLeft.CopyTo(bulletClipLeft, 0);
+        PlayerPrefsX.GetIntArray("WeaponsFireRateCurrentLevel", 0, weaponCount).CopyTo(fireRateCurrentLevel, 0);
+        PlayerPrefsX.GetIntArray("WeaponsClipSizeCurrentLevel", 0, weaponCount).CopyTo(clipSizeCurrentLevel, 0);
+        PlayerPrefsX.GetIntArray("WeaponsReloadCurrentLevel", 0, weaponCount).CopyTo(reloadCurrentLevel, 0);
+        PlayerPrefsX.GetIntArray("WeaponsDamageCurrentLevel", 0, weaponCount).CopyTo(damageCurrentLevel, 0);
+        PlayerPrefsX.GetIntArray("WeaponsAccuracyCurrentLevel", 0, weaponCount).CopyTo(accuracyCurrentLevel, 0);
+        PlayerPrefsX.GetBoolArray("weaponUnlock", false, weaponCount).CopyTo(weaponUnlock, 0);
+        PlayerPrefsX.GetIntArray("bulletOwned", 0, weaponCount).CopyTo(bulletOwned, 0);
+        PlayerPrefsX.GetIntArray("bulletClipLeft", 0, weaponCount).CopyTo(bulletClipLeft, 0);
         // First-run grant: weapon 0 is unlocked with 500 rounds, and this is saved at once.
         // Checking bulletOwned too means a player who has spent weapon 0's ammo while it is
         // recorded as locked is not re-granted.
