@@ -12,10 +12,10 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The jobs that talk to servers, run over loopback against the web stand-ins: the developer data
-/// refresh (BtnRefreshData, RefreshGoogleData) and the ad banner (LORRIFENPlugin). The plugin keeps
-/// its download in statics for the whole process, so each test resets them by reflection, as a new
-/// start of the game has them.
+/// The parts of the game that talk to servers, run over loopback against the web stand-ins: the
+/// developer data refresh (BtnRefreshData, RefreshGoogleData) and the ad banner (LORRIFENPlugin).
+/// The plugin keeps its download in statics for the whole process, so each test resets them by
+/// reflection, as a new start of the game has them.
 /// </summary>
 public class OnlineTests : SceneTest, IDisposable
 {
